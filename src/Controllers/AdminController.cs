@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using Spencer;
 using System.Web.Mvc;
 using MVCBlogo.NET;
 using MVCBlogo.NET.BO;
@@ -13,7 +12,6 @@ using GridViewHelper.Core;
 using GridViewHelper;
 using System.Security.Permissions;
 using Utils;
-using BusinessLogic;
 
 namespace myblog.Controllers
 {

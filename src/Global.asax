@@ -1,0 +1,1 @@
+<%@ Application Inherits="myblog.MvcApplication" Language="C#" %>
