@@ -113,7 +113,7 @@ namespace myblog.Controllers
                 Tag _priceDiff = t;
                 count = TagManager.CountByTag(_priceDiff.id);
                 // Tag names are HTML-encoded because the string is stored as raw HTML.
-                _priceNo = _priceNo + "<a href =\"BlogByTag.aspx?tag=" + _priceDiff.id.ToString() + "\" class=\"tag" + GetSizeByCount(count, min, max, maxStyle).ToString() + "\">" + HttpUtility.HtmlEncode(_priceDiff.tagname) + "</a>&nbsp;";
+                _priceNo = _priceNo + "<a href =\"/Blog/BlogByTag/" + _priceDiff.id.ToString() + "\" class=\"tag" + GetSizeByCount(count, min, max, maxStyle).ToString() + "\">" + HttpUtility.HtmlEncode(_priceDiff.tagname) + "</a>&nbsp;";
             }
             ViewData["StrClound"] = _priceNo;
             return View();

@@ -1,0 +1,5 @@
+<%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage<List<BlogEntry>>" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+<h2><%= Html.Encode(ViewData["TagName"]) %></h2>
+<% Html.RenderPartial("Entries"); %>
+</asp:Content>
