@@ -16,19 +16,19 @@ namespace MVCBlogo.NET.BLL
     internal static class Db
     {
         static readonly string connectionString = ConfigurationManager.ConnectionStrings["blog"].ConnectionString;
-        static bool ready;
+
+        // A new file has no tables yet: make them from the schema that ships beside it.
+        static Db()
+        {
+            using (SqliteConnection connection = Open())
+                if (Convert.ToInt32(Run(connection, "SELECT count(*) FROM sqlite_master").ExecuteScalar()) == 0)
+                    Run(connection, File.ReadAllText(Path.Combine((string)AppDomain.CurrentDomain.GetData("DataDirectory"), "schema.sql"))).ExecuteNonQuery();
+        }
 
         static SqliteConnection Open()
         {
             SqliteConnection connection = new SqliteConnection(connectionString);
             connection.Open();
-            lock (connectionString)
-            {
-                // A new file has no tables yet: make them from the schema that ships beside it.
-                if (!ready && Convert.ToInt32(Run(connection, "SELECT count(*) FROM sqlite_master").ExecuteScalar()) == 0)
-                    Run(connection, System.IO.File.ReadAllText(Path.Combine((string)AppDomain.CurrentDomain.GetData("DataDirectory"), "schema.sql"))).ExecuteNonQuery();
-                ready = true;
-            }
             return connection;
         }
 
@@ -40,6 +40,7 @@ namespace MVCBlogo.NET.BLL
             return command;
         }
 
+        /// <summary>Runs the statements and answers the first value they select, if any.</summary>
         public static object Scalar(string sql, params object[] args)
         {
             using (SqliteConnection connection = Open())
