@@ -18,7 +18,7 @@ get /Admin/AdminBlogCreate
 check "entries: the create form has a checkbox a tag and the authors" '[ $(grep -o "name=\"TagCheckBox\" type=\"checkbox\"" <<< "$page" | wc -l) = 5 ] && has "<option>bob</option>"'
 entry A1 blogentry false true,false true,false,true,false,false,false,false anna
 get /Admin/AdminBlogEdit/1
-check "entries: the edit form is filled in" 'has "value=\"A1\"" && has "<option selected=\"selected\">anna</option>" && [ $(grep -o "checked=\"checked\" id=\"TagCheckBox\"" <<< "$page" | wc -l) = 2 ]'
+check "entries: the edit form is filled in" 'has "value=\"A1\"" && has "<option selected=\"selected\">blogentry</option>" && has "<option selected=\"selected\">anna</option>" && [ $(grep -o "checked=\"checked\" id=\"TagCheckBox\"" <<< "$page" | wc -l) = 2 ]'
 post /Admin/AdminBlogEdit/1 -d "title=A1b&Type=page&username=bob&PrivateCheckBox=false&CommentCheckBox=true,false&TagCheckBox=true,false,false,false,false,false" --data-urlencode "body=<p>new</p>"
 get /Admin/Index
 check "entries: an edit changes title, type and author" 'has "<td>A1b</td><td>page</td><td>bob</td>"'

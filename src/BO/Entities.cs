@@ -3,7 +3,8 @@ using System.Collections.Generic;
 
 namespace MVCBlogo.NET.BO
 {
-    public enum Types { blogentry, page, BlogType = blogentry }
+    // BlogType aliases blogentry; declared first, it leaves blogentry as the name a value shows.
+    public enum Types { BlogType, blogentry = BlogType, page }
 
     public class BlogEntry
     {
