@@ -6,7 +6,7 @@ using MVCBlogo.NET.BO;
 namespace MVCBlogo.NET.BLL
 {
     /// <summary>
-    /// Blog entries with their author, tags and comments. The public lists and counts take
+    /// Blog entries with their author and tags. The public lists and counts take
     /// (markprivate, published): 0 keeps public entries only, 1 keeps those already published.
     /// </summary>
     public static class BlogEntryManager
@@ -20,7 +20,6 @@ namespace MVCBlogo.NET.BLL
             {
                 e.author = Db.Query<Author>("SELECT author.* FROM author JOIN blogentry ON author.id = author_id WHERE blogentry.id = @p0", e.id).FirstOrDefault();
                 e.tags = Db.Query<Tag>("SELECT tag.* FROM tag JOIN blogentry_tag ON tag.id = tag_id WHERE blog_id = @p0 ORDER BY tag.id", e.id);
-                e.comments = Db.Query<Comment>("SELECT * FROM comment WHERE blog_id = @p0 ORDER BY id", e.id);
             }
             return entries;
         }
@@ -59,7 +58,14 @@ namespace MVCBlogo.NET.BLL
 
         public static int CountType(Types type, int markprivate, int published) { return CountWhere(" AND type = @p5", markprivate, published, type); }
 
-        public static BlogEntry GetItem(long id) { return Load("SELECT * FROM blogentry WHERE id = @p0", id).FirstOrDefault(); }
+        /// <summary>The entry with its comments, which only the entry page shows; null when there is none.</summary>
+        public static BlogEntry GetItem(long id)
+        {
+            BlogEntry entry = Load("SELECT * FROM blogentry WHERE id = @p0", id).FirstOrDefault();
+            if (entry != null)
+                entry.comments = Db.Query<Comment>("SELECT * FROM comment WHERE blog_id = @p0 ORDER BY id", entry.id);
+            return entry;
+        }
 
         /// <summary>Saves the entry, links it to the author named by author.username and rewrites its tag links.</summary>
         public static void Save(BlogEntry entry)
