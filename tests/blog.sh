@@ -1,4 +1,6 @@
 # The public blog, seeded through the admin's POST actions.
+get /
+check "the site starts: empty home page with the title from the settings and the menu" 'has "<h1>myblog</h1>" && has "/Blog/TagClond'"'"'>Tags</a>" && ! has "/Blog/BlogEntry/"'
 post /Admin/AdminAuthorCreate -d "username=ann&password=pw"
 for t in cats dogs secret; do post /Admin/AdminTagCreate -d "tagname=$t"; done
 entry E1 blogentry false true,false true,false,true,false,false
