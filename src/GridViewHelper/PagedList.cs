@@ -9,13 +9,11 @@ namespace GridViewHelper.Core
     public class PagedList<T> : List<T>
     {
         public int PageIndex { get; private set; }
-        public int PageSize { get; private set; }
         public int TotalCount { get; private set; }
 
         public PagedList(IEnumerable<T> source, int pageIndex, int pageSize)
         {
             PageIndex = pageIndex;
-            PageSize = pageSize;
             TotalCount = source.Count();
             AddRange(source.Skip(pageIndex * pageSize).Take(pageSize));
         }
