@@ -12,6 +12,9 @@ check "files: show names it and shows the image" 'has "<h2>a.png</h2>" && has "<
 check "files: an uploaded PNG comes back byte for byte as image/png" '[ "$(curl -s -o "$tmp/got" -w "%{content_type}" $B/Admin/Image/1)" = image/png ] && cmp -s "$tmp/a.png" "$tmp/got"'
 get /Admin/ImageList
 check "image list: an item a file, its link answers the file" 'has "[\"a.png\",\"Image?id=1\"],[\"b.gif\",\"Image?id=2\"],[\"---\",\"\"]);" && curl -s "$B/Admin/Image?id=2" | cmp -s "$tmp/b.gif"'
+post /Admin/AdminFileCreate -F "fileToUpload=@$tmp/b.gif;type=image/gif;filename=a\\b.gif"
+get /Admin/ImageList
+check "image list: a backslash in a file name stays in its string" 'has "[\"a\\\\b.gif\",\"Image?id=3\"],"'
 post /Admin/AdminFileDelete/1
 get /Admin/AdminFiles
 check "files: delete" '! has a.png && has b.gif'

@@ -426,7 +426,7 @@ namespace myblog.Controllers
                 List<MVCBlogo.NET.BO.File> files = FileManager.GetList();
                 foreach (MVCBlogo.NET.BO.File file in files)
                 {
-                    data += "[\"" + file.filename + "\",\"Image?id=" + file.id + "\"],";
+                    data += "[\"" + HttpUtility.JavaScriptStringEncode(file.filename) + "\",\"Image?id=" + file.id + "\"],";
                 }
             }
             // Now add the last array without the delimiter
