@@ -41,6 +41,8 @@ check "entry: a missing id redirects to entry 1" '[ "$(curl -s -o /dev/null -w "
 post /Blog/BlogEntry/1 -d "commentAuthor=bob&commentText=Nice+post"
 page=$(curl -s -d "commentAuthor=+&commentText=" $B/Blog/BlogEntry/1)
 check "comment: an empty one is refused with both messages" 'has "评论者不能为空" && has "评论的内容不能为空" && [ $(grep -c "<h3>" <<< "$page") = 1 ]'
+page=$(curl -s -d "commentText=x" $B/Blog/BlogEntry/1)
+check "comment: one posted without an author is refused with its message" 'has "评论者不能为空" && ! has "评论的内容不能为空"'
 get /Blog/BlogEntry/1
 check "comment: a good one shows on the entry" 'has "<h3>bob" && has "<p>Nice post</p>"'
 get /

@@ -156,10 +156,10 @@ namespace myblog.Controllers
             // redisplays the entry with the model errors.
             try
             {
-                if (commentAuthor.Trim().Length == 0)
-                    ViewData.ModelState.AddModelError(commentAuthor, "评论者不能为空");
-                if (commentText.Trim().Length == 0)
-                    ViewData.ModelState.AddModelError(commentText, "评论的内容不能为空");
+                if (string.IsNullOrWhiteSpace(commentAuthor))
+                    ViewData.ModelState.AddModelError("commentAuthor", "评论者不能为空");
+                if (string.IsNullOrWhiteSpace(commentText))
+                    ViewData.ModelState.AddModelError("commentText", "评论的内容不能为空");
 
                 if (!ViewData.ModelState.IsValid)
                     throw new InvalidOperationException();
