@@ -142,7 +142,7 @@ namespace myblog.Controllers
             BlogEntry _priceDiff = new BlogEntry();
             _priceDiff = BlogEntryManager.GetItem((long)id);
             if (_priceDiff == null)
-                return RedirectToAction("BlogEntry", new { id = 1 });
+                return id == 1 ? (ActionResult)HttpNotFound() : RedirectToAction("BlogEntry", new { id = 1 });
 
             return View(_priceDiff);
         }
