@@ -14,7 +14,7 @@ namespace myblog
             foreach (SiteMapNode node in nodes)
             {
                 if (System.Web.SiteMap.CurrentNode == node)
-                    sb.AppendLine("<li>");
+                    sb.AppendLine("<li class=\"selected\">");
                 else
                     sb.AppendLine("<li>");
                 sb.AppendFormat("<a href='{0}'>{1}</a>", node.Url, helper.Encode(node.Title));
