@@ -28,9 +28,9 @@ namespace myblog.Controllers
             page = page < 1 ? 1 : page;
             ViewData["page"] = page;
             ViewData["Title"] = Utils.BlogSettings.BlogTitle;
-            List<BlogEntry> _priceDiffListType = new List<BlogEntry>();     
-            _priceDiffListType = BlogEntryManager.GetList((page - 1) * pageSize, pageSize);       
-            return View(_priceDiffListType);
+            List<BlogEntry> _entries = new List<BlogEntry>();     
+            _entries = BlogEntryManager.GetList((page - 1) * pageSize, pageSize);       
+            return View(_entries);
         }
 
         public ViewResult BlogArticles(int page) 
@@ -41,9 +41,9 @@ namespace myblog.Controllers
                 page--;
             page = page < 1 ? 1 : page;        
             ViewData["page"] = page;
-            List<BlogEntry> _priceDiffListType = new List<BlogEntry>();
-            _priceDiffListType = BlogEntryManager.GetListType(Types.BlogType, (page - 1) * pageSize, pageSize).ToList();
-            return View(_priceDiffListType);
+            List<BlogEntry> _entries = new List<BlogEntry>();
+            _entries = BlogEntryManager.GetListType(Types.BlogType, (page - 1) * pageSize, pageSize).ToList();
+            return View(_entries);
         }
 
         [AcceptVerbs(HttpVerbs.Get)]
@@ -57,9 +57,9 @@ namespace myblog.Controllers
             ViewData["Page"] = page;
             ViewData["Year"] = year;
             ViewData["Month"] = month;
-            List<BlogEntry> _priceDiffListType = new List<BlogEntry>();
-            _priceDiffListType = BlogEntryManager.GetListMonth(year, month, (page - 1) * pageSize, pageSize).ToList();
-            return View(_priceDiffListType);
+            List<BlogEntry> _entries = new List<BlogEntry>();
+            _entries = BlogEntryManager.GetListMonth(year, month, (page - 1) * pageSize, pageSize).ToList();
+            return View(_entries);
         }
 
         [AcceptVerbs(HttpVerbs.Get)]
@@ -72,9 +72,9 @@ namespace myblog.Controllers
             ViewData["TagName"] = TagManager.GetItem(id).tagname.ToString();
             ViewData["TagId"] = id;
             ViewData["Page"] = page;
-            List<BlogEntry> _priceDiffListType = new List<BlogEntry>();
-            _priceDiffListType = BlogEntryManager.GetListTag(id, (page - 1) * pageSize, pageSize).ToList();
-            return View(_priceDiffListType);
+            List<BlogEntry> _entries = new List<BlogEntry>();
+            _entries = BlogEntryManager.GetListTag(id, (page - 1) * pageSize, pageSize).ToList();
+            return View(_entries);
         }
 
         /// <summary>
@@ -91,8 +91,7 @@ namespace myblog.Controllers
             List<Tag> _tag = TagManager.GetListUsedTags(0, 1);
             foreach (Tag t in _tag)
             {
-                Tag _priceDiff = t;
-                count = TagManager.CountByTag(_priceDiff.id);
+                count = TagManager.CountByTag(t.id);
                 max = count > max ? count : max;
 
                 // The first tag seeds min, because starting from 0 would keep min at 0. With no
@@ -107,15 +106,14 @@ namespace myblog.Controllers
                 }
                 i++;
             }
-            string _priceNo = "";
+            string _cloud = "";
             foreach (Tag t in _tag)
             {
-                Tag _priceDiff = t;
-                count = TagManager.CountByTag(_priceDiff.id);
+                count = TagManager.CountByTag(t.id);
                 // Tag names are HTML-encoded because the string is stored as raw HTML.
-                _priceNo = _priceNo + "<a href =\"/Blog/BlogByTag/" + _priceDiff.id.ToString() + "\" class=\"tag" + GetSizeByCount(count, min, max, maxStyle).ToString() + "\">" + HttpUtility.HtmlEncode(_priceDiff.tagname) + "</a>&nbsp;";
+                _cloud = _cloud + "<a href =\"/Blog/BlogByTag/" + t.id.ToString() + "\" class=\"tag" + GetSizeByCount(count, min, max, maxStyle).ToString() + "\">" + HttpUtility.HtmlEncode(t.tagname) + "</a>&nbsp;";
             }
-            ViewData["StrClound"] = _priceNo;
+            ViewData["StrClound"] = _cloud;
             return View();
         }
 
@@ -139,19 +137,19 @@ namespace myblog.Controllers
 
         public ActionResult BlogEntry(int id)
         {
-            BlogEntry _priceDiff = new BlogEntry();
-            _priceDiff = BlogEntryManager.GetItem((long)id);
-            if (_priceDiff == null)
+            BlogEntry _entry = new BlogEntry();
+            _entry = BlogEntryManager.GetItem((long)id);
+            if (_entry == null)
                 return id == 1 ? (ActionResult)HttpNotFound() : RedirectToAction("BlogEntry", new { id = 1 });
 
-            return View(_priceDiff);
+            return View(_entry);
         }
 
         [ActionName("BlogEntry")]
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult AddComment(int id, string commentAuthor, string commentText)
         {
-            Comment _priceDiff = new Comment { blog_id = id, author = commentAuthor, body = commentText, datecreated = DateTime.Now };
+            Comment _comment = new Comment { blog_id = id, author = commentAuthor, body = commentText, datecreated = DateTime.Now };
             // Validation failures throw InvalidOperationException so that the catch block
             // redisplays the entry with the model errors.
             try
@@ -163,7 +161,7 @@ namespace myblog.Controllers
 
                 if (!ViewData.ModelState.IsValid)
                     throw new InvalidOperationException();
-                CommentManager.Save(_priceDiff);
+                CommentManager.Save(_comment);
                 // Redirecting after a successful save keeps a browser refresh from posting the
                 // comment again.
                 return RedirectToAction("BlogEntry");
