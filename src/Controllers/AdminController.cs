@@ -104,8 +104,7 @@ namespace myblog.Controllers
         [AcceptVerbs(HttpVerbs.Get), ValidateInput(false)]
         public ActionResult AdminBlogEdit(int id)
         {
-            BlogEntry blogentry = new BlogEntry();
-            blogentry = BlogEntryManager.GetItem((long)id);
+            BlogEntry blogentry = BlogEntryManager.GetItem(id);
             IEnumerable<string> authors = AuthorManage.GetList().Select(a => a.username);
             ViewData["username"] = new SelectList(authors);
             ViewData["tag"] = TagManager.GetList();//显示tag
@@ -115,7 +114,7 @@ namespace myblog.Controllers
         [AcceptVerbs(HttpVerbs.Post), ValidateInput(false)]
         public ActionResult AdminBlogEdit(int id, FormCollection collection)
         {
-            BlogEntry blogentry = BlogEntryManager.GetItem((long)id);
+            BlogEntry blogentry = BlogEntryManager.GetItem(id);
             // update the tag list
             string[] tagarray = collection["TagCheckBox"].Split(',');  
             int ti = 0;
@@ -157,8 +156,7 @@ namespace myblog.Controllers
         //删除blogentry
         public ActionResult AdminBlogDelete(int id)
         {
-            BlogEntry blogentry = new BlogEntry();
-            blogentry = BlogEntryManager.GetItem((long)id);
+            BlogEntry blogentry = BlogEntryManager.GetItem(id);
             BlogEntryManager.Delete(blogentry);
             return RedirectToAction("index", new{page=1});
         }
@@ -186,16 +184,14 @@ namespace myblog.Controllers
         [AcceptVerbs(HttpVerbs.Get)]
         public ActionResult AdminCommentEdit(int id)
         {
-            Comment comment = new Comment();
-            comment = CommentManager.GetItem(id);
+            Comment comment = CommentManager.GetItem(id);
             return View(comment);
         }
 
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult AdminCommentEdit(int id, FormCollection collection)
         {
-            Comment comment = new Comment();
-            comment = CommentManager.GetItem(id);
+            Comment comment = CommentManager.GetItem(id);
             this.UpdateModel(comment,new string[] {"author","body"}, collection.ToValueProvider());
             CommentManager.Save(comment);
             return RedirectToAction("AdminComments", new { page = 1 });
@@ -204,8 +200,7 @@ namespace myblog.Controllers
         //删除Comment
         public ActionResult AdminCommentDelete(int id)
         {
-            Comment comment = new Comment();
-            comment = CommentManager.GetItem(id);
+            Comment comment = CommentManager.GetItem(id);
             CommentManager.Delete(comment);
             return RedirectToAction("AdminComments", new { page = 1 });
         }
@@ -233,16 +228,14 @@ namespace myblog.Controllers
         [AcceptVerbs(HttpVerbs.Get)]
         public ActionResult AdminTagEdit(int id)
         {
-            Tag tag= new Tag();
-            tag = TagManager.GetItem(id);
+            Tag tag = TagManager.GetItem(id);
             return View(tag);
         }
 
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult AdminTagEdit(int id, FormCollection collection)
         {
-            Tag tag = new Tag();
-            tag = TagManager.GetItem(id);
+            Tag tag = TagManager.GetItem(id);
             this.UpdateModel(tag, new string[] { "tagname"}, collection.ToValueProvider());
             TagManager.Save(tag);
             return RedirectToAction("AdminTags", new { page = 1 });
@@ -251,8 +244,7 @@ namespace myblog.Controllers
         //删除tag
         public ActionResult AdminTagDelete(int id)
         {
-            Tag tag = new Tag();
-            tag = TagManager.GetItem(id);
+            Tag tag = TagManager.GetItem(id);
             TagManager.Delete(tag);
             return RedirectToAction("AdminTags", new { page = 1 });
         }
@@ -296,16 +288,14 @@ namespace myblog.Controllers
         [AcceptVerbs(HttpVerbs.Get)]
         public ActionResult AdminAuthorEdit(int id)
         {
-            Author author = new Author();
-            author = AuthorManage.GetItem(id);
+            Author author = AuthorManage.GetItem(id);
             return View(author);
         }
 
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult AdminAuthorEdit(int id, FormCollection collection)
         {
-            Author author = new Author();
-            author = AuthorManage.GetItem(id);
+            Author author = AuthorManage.GetItem(id);
             this.UpdateModel(author, new string[] { "username","password" }, collection.ToValueProvider());
             AuthorManage.Save(author);
             return RedirectToAction("AdminAuthors", new { page = 1 });
@@ -330,8 +320,7 @@ namespace myblog.Controllers
         //删除author
         public ActionResult AdminAuthorDelete(int id)
         {
-            Author author = new Author();
-            author = AuthorManage.GetItem(id);
+            Author author = AuthorManage.GetItem(id);
             AuthorManage.Delete(author);
             return RedirectToAction("AdminAuthors", new { page = 1 });
         }
@@ -383,8 +372,7 @@ namespace myblog.Controllers
         //删除File
         public ActionResult AdminFileDelete(int id)
         {
-            MVCBlogo.NET.BO.File file = new MVCBlogo.NET.BO.File();
-            file = FileManager.GetItem(id);
+            MVCBlogo.NET.BO.File file = FileManager.GetItem(id);
             FileManager.Delete(file);
             return RedirectToAction("AdminFiles", new { page = 1 });
         }
@@ -392,8 +380,7 @@ namespace myblog.Controllers
         public ActionResult AdminFileShow(int id)
         {
             ViewData["id"] = id;
-            MVCBlogo.NET.BO.File file = new MVCBlogo.NET.BO.File();
-            file = FileManager.GetItem(id);
+            MVCBlogo.NET.BO.File file = FileManager.GetItem(id);
             ViewData["name"] = file.filename;
             return View();
         }
@@ -461,16 +448,14 @@ namespace myblog.Controllers
         //显示log的详细信息
         public ActionResult AdminLogShow(int id)
         {
-            MVCBlogo.NET.BO.Log log = new MVCBlogo.NET.BO.Log();
-            log = MVCBlogo.NET.BLL.LogManager.GetItem(id);
+            MVCBlogo.NET.BO.Log log = MVCBlogo.NET.BLL.LogManager.GetItem(id);
             return View(log);
         }
 
         //删除log
         public ActionResult AdminLogDelete(int id)
         {
-            MVCBlogo.NET.BO.Log log = new MVCBlogo.NET.BO.Log();
-            log = MVCBlogo.NET.BLL.LogManager.GetItem(id);
+            MVCBlogo.NET.BO.Log log = MVCBlogo.NET.BLL.LogManager.GetItem(id);
             MVCBlogo.NET.BLL.LogManager.Delete(log);
             return RedirectToAction("AdminLog", new { page = 1 });
         }

@@ -28,8 +28,7 @@ namespace myblog.Controllers
             page = page < 1 ? 1 : page;
             ViewData["page"] = page;
             ViewData["Title"] = Utils.BlogSettings.BlogTitle;
-            List<BlogEntry> _entries = new List<BlogEntry>();     
-            _entries = BlogEntryManager.GetList((page - 1) * pageSize, pageSize);       
+            List<BlogEntry> _entries = BlogEntryManager.GetList((page - 1) * pageSize, pageSize);
             return View(_entries);
         }
 
@@ -41,8 +40,7 @@ namespace myblog.Controllers
                 page--;
             page = page < 1 ? 1 : page;        
             ViewData["page"] = page;
-            List<BlogEntry> _entries = new List<BlogEntry>();
-            _entries = BlogEntryManager.GetListType(Types.BlogType, (page - 1) * pageSize, pageSize).ToList();
+            List<BlogEntry> _entries = BlogEntryManager.GetListType(Types.BlogType, (page - 1) * pageSize, pageSize);
             return View(_entries);
         }
 
@@ -57,8 +55,7 @@ namespace myblog.Controllers
             ViewData["Page"] = page;
             ViewData["Year"] = year;
             ViewData["Month"] = month;
-            List<BlogEntry> _entries = new List<BlogEntry>();
-            _entries = BlogEntryManager.GetListMonth(year, month, (page - 1) * pageSize, pageSize).ToList();
+            List<BlogEntry> _entries = BlogEntryManager.GetListMonth(year, month, (page - 1) * pageSize, pageSize);
             return View(_entries);
         }
 
@@ -72,8 +69,7 @@ namespace myblog.Controllers
             ViewData["TagName"] = TagManager.GetItem(id).tagname.ToString();
             ViewData["TagId"] = id;
             ViewData["Page"] = page;
-            List<BlogEntry> _entries = new List<BlogEntry>();
-            _entries = BlogEntryManager.GetListTag(id, (page - 1) * pageSize, pageSize).ToList();
+            List<BlogEntry> _entries = BlogEntryManager.GetListTag(id, (page - 1) * pageSize, pageSize);
             return View(_entries);
         }
 
@@ -137,8 +133,7 @@ namespace myblog.Controllers
 
         public ActionResult BlogEntry(int id)
         {
-            BlogEntry _entry = new BlogEntry();
-            _entry = BlogEntryManager.GetItem((long)id);
+            BlogEntry _entry = BlogEntryManager.GetItem(id);
             if (_entry == null)
                 return id == 1 ? (ActionResult)HttpNotFound() : RedirectToAction("BlogEntry", new { id = 1 });
 
